@@ -291,7 +291,7 @@ public class AndroidUnityInteract : MonoBehaviour
         }
     }
 
-    public static void FlurryTouched(FlurryType flurryType, int para)
+    public static void FlurryTouched(FlurryType flurryType, int para = 0)
     {
         if (isDebugMode == true)
 			return;

@@ -207,6 +207,7 @@ public class UI_LimitedTimeBuy : MonoInstance<UI_LimitedTimeBuy>,UIBase
 										else {findStart = 50; findEnd = 121;}
 										for(i_Find = findStart; i_Find <= findEnd && hasFindSuitable == false; i_Find++)
 										{
+												hasFindSuitable = true;
 												for(int j = 0; j < 11; j++)
 												{
 														if(LimitedBuyPlayerID.CanBuyPlayerID[currentTeamIndex,j] == i_Find)
@@ -223,6 +224,7 @@ public class UI_LimitedTimeBuy : MonoInstance<UI_LimitedTimeBuy>,UIBase
 																break;
 														}
 												}
+												if(hasFindSuitable == true) break;
 										}
 										// The table entry is written only when a free replacement
 										// is found, and the change lasts only in memory.

@@ -19,8 +19,8 @@ public class UI_MainMenu : MonoInstance<UI_MainMenu>, UIBase
 
     public GUITexture MovieBack;
     public GUITexture MovieGold;
-    public Texture[] MovieBackTextures;
-    public Texture[] MovieGoldTextures;
+    public Texture[] MovieBackTextures = new Texture[2];
+    public Texture[] MovieGoldTextures = new Texture[2];
     public GameObject LimitedBuyObjects;
     public GameObject objectMoreGamePoint;
 

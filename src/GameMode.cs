@@ -1,0 +1,6 @@
+public enum GameMode
+{
+    GM_Club,
+    GM_Country,
+    GM_QuickPlay
+}

@@ -1,0 +1,4 @@
+public class MyControlePlayer
+{
+	public MyControlePlayerData m_dMyControlePlayerData = new MyControlePlayerData();
+}

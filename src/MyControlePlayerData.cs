@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MyControlePlayerData
+{
+	public Transform controlPlayer;
+	public PlayingControl playingControl;
+}

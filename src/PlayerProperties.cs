@@ -1,0 +1,6 @@
+public class PlayerProperties
+{
+    public int ID;
+    public string name;
+    public int grade;
+}

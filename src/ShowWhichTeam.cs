@@ -1,0 +1,5 @@
+public enum ShowWhichTeam
+{
+    ShowMyTeam,
+    ShowOppsTeam,
+}

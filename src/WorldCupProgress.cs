@@ -1,0 +1,6 @@
+public enum WorldCupProgress
+{
+    Progress_32,
+    Progress_1,
+    Progress_GameOver
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine's GUIText.
+namespace UnityEngine
+{
+	public class GUIText : Component
+	{
+		public string text;
+	}
+}
