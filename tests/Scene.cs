@@ -3,6 +3,7 @@
 // keys go through the engine stand-in as the player sends them.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using UnityEngine;
@@ -17,7 +18,9 @@ public static class Scene
 	private static List<(FieldInfo field, object value)> Snapshot()
 	{
 		List<(FieldInfo field, object value)> fields = new List<(FieldInfo field, object value)>();
-		foreach (Type type in typeof(UI_Manage).Assembly.GetTypes())
+		// The game's types, and the MonoInstance<T> that each screen's instance is held in.
+		foreach (Type type in typeof(UI_Manage).Assembly.GetTypes().Concat(
+			typeof(UI_Manage).Assembly.GetTypes().Select(t => t.BaseType).Where(t => t != null && t.IsConstructedGenericType).Distinct()))
 		{
 			if (type.ContainsGenericParameters)
 				continue;
