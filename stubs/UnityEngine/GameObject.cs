@@ -49,14 +49,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public T GetComponent<T>() where T : Component
-		{
-			foreach (Component c in components)
-				if (c is T t)
-					return t;
-			return null;
-		}
-
 		public void SendMessage(string methodName)
 		{
 			foreach (Component c in components.ToArray())
