@@ -117,6 +117,7 @@ public class AwardOfferTests
 			Scene.Launch();
 			Assert.Equal(shown, Menu.LimitedBuyObjects.active);
 			Assert.Equal(!shown, GameData.ReadLimitedTimeHasCancel());
+			Assert.Equal(shown, Engine.Click("bt_LimitedBuy"));
 		}
 	}
 

@@ -73,6 +73,7 @@ public class MatchScreenTests
 				Flags("Flags/Country/", "Croatia", "Mexico");
 				Assert.False(p.objectNormal.active);
 				Assert.True(p.objectHalfTime.active);
+				Assert.DoesNotContain("bt_resume", Engine.Dump());
 				Assert.Equal(row.hint, p.textTimeHints.text);
 				Assert.False(d.gameTimeControl.gameTimeEnable);
 				SoccerPitch.GetInstance().players[0].position = new Vector3(1, 2, 3);

@@ -1,7 +1,8 @@
 // Stand-in for a Unity prefab: instantiating one makes a GameObject named after a MonoBehaviour type,
-// holding it, with every serialized reference bound to a fresh object, as a prefab would bind it.
+// holding it, with every serialized reference bound to a fresh object and nested as a prefab would hold it.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 
 namespace UnityEngine
@@ -21,9 +22,29 @@ namespace UnityEngine
 			List<Component> made = new List<Component>();
 			GameObject go = new GameObject(type.Name);
 			Bind(go, type, made, new List<Type>());
+			Nest(go);
 			foreach (Component c in made)
 				(c as MonoBehaviour)?.Call("Awake");
 			return go;
+		}
+
+		/// <summary>
+		/// Puts each object that the game's prefab nests in a group object under that group, as the
+		/// lines "prefab/group/object" of Resources/PrefabNesting.txt list them.
+		/// </summary>
+		private static void Nest(GameObject go)
+		{
+			foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", "PrefabNesting.txt")))
+			{
+				string[] path = line.Split('/');
+				if (path[0] == go.name)
+					Child(go, path[2]).parent = Child(go, path[1]);
+			}
+		}
+
+		private static Transform Child(GameObject go, string name)
+		{
+			return go.transform.children.Find(child => child.gameObject.name == name);
 		}
 
 		/// <summary>
