@@ -39,8 +39,8 @@ public class UI_LimitedTimeBuy_Creator : MonoInstance<UI_LimitedTimeBuy_Creator>
 			creator.destroyUI();
 		}
 		
-		// The creator object stays active after hiding; only the child screen is deactivated.
-		gameObject.active = true;
+		// The creator object is deactivated along with its screen.
+		gameObject.active = false;
 	}
 	public void EnableButtons() {
 		if (MonoInstance<UI_LimitedTimeBuy>.instance != null)

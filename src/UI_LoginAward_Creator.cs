@@ -37,8 +37,8 @@ public class UI_LoginAward_Creator : MonoInstance<UI_LoginAward_Creator>, UIBase
 			creator.destroyUI();
 		}
 		
-		// The creator object stays active after hiding; only the child screen is deactivated.
-		gameObject.active = true;
+		// The creator object is deactivated along with its screen.
+		gameObject.active = false;
 	}
 	public void EnableButtons() {
 		if (MonoInstance<UI_LoginAward>.instance != null)

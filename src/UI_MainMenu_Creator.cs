@@ -36,8 +36,8 @@ public class UI_MainMenu_Creator : MonoInstance<UI_MainMenu_Creator>, UIBase
             creator.destroyUI();
         }
 
-        // The creator object stays active after Hide; only the menu itself is hidden.
-        gameObject.active = true;
+        // The creator object is deactivated along with the menu.
+        gameObject.active = false;
     }
 
     public void EnableButtons()

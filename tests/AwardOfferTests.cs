@@ -37,6 +37,7 @@ public class AwardOfferTests
 		Assert.Equal(1, GameData.ReadAwardHasContinuedLogin());
 		Scene.Click("btExit");
 		Assert.False(award.IsShowing());
+		Assert.DoesNotContain("uiLoginAwardCreator", Engine.Dump());
 		Assert.Equal(ButtonState.Normal, Menu.bt_League.buttonState);
 	}
 
@@ -101,6 +102,7 @@ public class AwardOfferTests
 		Scene.Click("btExit");
 		Scene.Frames(3);
 		Assert.False(offer.IsShowing());
+		Assert.DoesNotContain("uiLimitedTimeBuyCreator", Engine.Dump());
 		Assert.True(GameData.ReadLimitedTimeHasShown());
 		Assert.Equal(ButtonState.Normal, Menu.bt_League.buttonState);
 		Assert.Single(Scene.Calls, "internalFlurryButton([39, 0])");

@@ -147,6 +147,7 @@ public class MatchScreenTests
 			else
 				Scene.Click("UI_Help/bt_Help");
 			Assert.False(h.IsShowing());
+			Assert.DoesNotContain("uiHelpCreator", Engine.Dump());
 			Assert.True(UI_GamePause.instance.IsShowing());
 			Scene.Click("bt_resume");
 			Assert.False(UI_GamePause.instance.IsShowing());
