@@ -274,14 +274,6 @@ public class UI_GamePause : MonoInstance<UI_GamePause>, UIBase
     }
     public bool IsShowing()
     {
-        bool t = true;
-        if (gameObject.active == t)
-        {
-            return true;
-        }
-        else
-        {
-            return false;
-        }
+        return gameObject.active;
     }
 }

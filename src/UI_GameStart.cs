@@ -122,14 +122,6 @@ public class UI_GameStart : MonoInstance<UI_GameStart>, UIBase
     }
     public bool IsShowing()
     {
-        bool t = true;
-        if (gameObject.active == t)
-        {
-            return true;
-        }
-        else
-        {
-            return false;
-        }
+        return gameObject.active;
     }
 }

@@ -72,7 +72,6 @@ public class UI_Help : MonoInstance<UI_Help>,UIBase
 		bt_Help.buttonState = ButtonState.Disable;
 	}
 	public bool IsShowing() {
-		bool active = true;
-		return gameObject.active == active;
+		return gameObject.active;
 	}
 }

@@ -152,8 +152,7 @@ public class UI_LimitedTimeBuy : MonoInstance<UI_LimitedTimeBuy>,UIBase
 		
 		public bool IsShowing()
 		{
-				bool active = true;
-				return gameObject.active == active;
+				return gameObject.active;
 		}
 		
 		public void ClickedBuyButton()

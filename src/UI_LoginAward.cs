@@ -200,8 +200,7 @@ public class UI_LoginAward : MonoInstance<UI_LoginAward>,UIBase
 
     public bool IsShowing()
     {
-        bool active = true;
-        return gameObject.active == active;
+        return gameObject.active;
     }
 
     /// <summary>

@@ -472,8 +472,7 @@ public class UI_MainMenu : MonoInstance<UI_MainMenu>, UIBase
 
     public bool IsShowing()
     {
-        bool value = true;
-        return (gameObject.active == value);
+        return gameObject.active;
     }
 
     private static bool IsFirstTimeLogin = true;
