@@ -178,7 +178,7 @@ public class UI_LimitedTimeBuy : MonoInstance<UI_LimitedTimeBuy>,UIBase
 						// best buy
 						int currentTeamIndex = Mathf.Clamp(ReadTeamAndPlayerData.GetTeamClubCurrentData().teamSquad,0,11);
 						int clubModePlayersNumber = GameData.ReadClubModeBuyPlayerNumber();
-						int[] ClubModePlayers = GameData.ReadClubModeBuyPlayers();
+						GameData.ReadClubModeBuyPlayers();
 						bool hasBuyed = false;
 						// For each slot, the table ID is checked against the players already
 						// bought.

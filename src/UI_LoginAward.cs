@@ -224,7 +224,7 @@ public class UI_LoginAward : MonoInstance<UI_LoginAward>,UIBase
             afterID = 49;
         }
         int clubModeHasBuyedPlayersNumber = GameData.ReadClubModeBuyPlayerNumber();
-        int[] ClubModeHasBuyedPlayers = GameData.ReadClubModeBuyPlayers();
+        GameData.ReadClubModeBuyPlayers();
         int RefreshedNumber;
         if (GameData.ReadClubModeHasRefreshedPlayer() == false)
         {
@@ -233,7 +233,7 @@ public class UI_LoginAward : MonoInstance<UI_LoginAward>,UIBase
         else
         {
             RefreshedNumber = GameData.ReadClubModeCurrentCanBuyNumber();
-            int[] ClubModeRefreshedCanBuyPlayers = GameData.ReadClubModeCurrentCanBuyPlayers();
+            GameData.ReadClubModeCurrentCanBuyPlayers();
         }
 
         bool hasBeyedPlayer = false;
@@ -292,7 +292,7 @@ public class UI_LoginAward : MonoInstance<UI_LoginAward>,UIBase
     {
         // Appends the ID to the bought list and saves the count and list.
         int clubModeHasBuyedPlayersNumber = GameData.ReadClubModeBuyPlayerNumber();
-        int[] ClubModeHasBuyedPlayers = GameData.ReadClubModeBuyPlayers();
+        GameData.ReadClubModeBuyPlayers();
         GameData.Club_Mode_Buy_Players[clubModeHasBuyedPlayersNumber++] = ID;
         GameData.SaveClubModeBuyPlayerNumber(clubModeHasBuyedPlayersNumber);
         GameData.SaveClubModeBuyPlayers();
