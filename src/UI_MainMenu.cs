@@ -92,7 +92,7 @@ public class UI_MainMenu : MonoInstance<UI_MainMenu>, UIBase
     {
 		// Reference point for the fake launch wait measured in Update; reset again when that wait
 		// ends.
-		timeanfunc = 	Time.realtimeSinceStartup;
+		launchWaitStartTime = 	Time.realtimeSinceStartup;
 		if (AndroidUnityInteract.isWaittingLaunch) {
 			// Remaining wait = fixed fake loading time minus time already run. It may come out
 			// negative, which makes Update finish the wait on the first frame.
@@ -114,7 +114,7 @@ public class UI_MainMenu : MonoInstance<UI_MainMenu>, UIBase
         DisableButtons();
     }
 
-	float timeanfunc;
+	float launchWaitStartTime;
 
 
 
@@ -123,12 +123,12 @@ public class UI_MainMenu : MonoInstance<UI_MainMenu>, UIBase
 		// While the fake launch wait runs, nothing else in Update happens, including button
 		// handling and Escape.
 		if (AndroidUnityInteract.isWaittingLaunch) {
-			if ((Time.realtimeSinceStartup - timeanfunc) 
+			if ((Time.realtimeSinceStartup - launchWaitStartTime) 
 			    > AndroidUnityInteract.launchWaitTime) {
 		
 				AndroidUnityInteract.showFullScreenSmall();
 				AndroidUnityInteract.disableFakeLoading();
-				timeanfunc = 	Time.realtimeSinceStartup;
+				launchWaitStartTime = 	Time.realtimeSinceStartup;
 				AndroidUnityInteract.isWaittingLaunch = false;
 			}
 		
