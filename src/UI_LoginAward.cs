@@ -208,17 +208,17 @@ public class UI_LoginAward : MonoInstance<UI_LoginAward>,UIBase
     /// then falls back to afterID+1..964 checking only bought players. Returns 100 if nothing is
     /// free.
     /// </summary>
-    private int GetPlayerNumber(int WhitchStatge)
+    private int GetPlayerNumber(int whichStage)
     {
         int preID = 122;
         int afterID = 301;
         int afterAfterID = 964;
-        if (WhitchStatge == 55)
+        if (whichStage == 55)
         {
             preID = 122;// last one
             afterID = 301;
         }
-        else if (WhitchStatge == 65)
+        else if (whichStage == 65)
         {
             preID = 14;// last one
             afterID = 49;
@@ -236,10 +236,10 @@ public class UI_LoginAward : MonoInstance<UI_LoginAward>,UIBase
             GameData.ReadClubModeCurrentCanBuyPlayers();
         }
 
-        bool hasBeyedPlayer = false;
+        bool hasFoundFreePlayer = false;
         int findId = 100;
         bool hasFoundPlayer = false;
-        for (int i = preID + 1; i <= afterID && !hasBeyedPlayer; i++)
+        for (int i = preID + 1; i <= afterID && !hasFoundFreePlayer; i++)
         {
             hasFoundPlayer = false;
             for (int j = 0; j < clubModeHasBuyedPlayersNumber; j++)
@@ -261,13 +261,13 @@ public class UI_LoginAward : MonoInstance<UI_LoginAward>,UIBase
             }
             if (!hasFoundPlayer)
             {
-                hasBeyedPlayer = true;
+                hasFoundFreePlayer = true;
                 findId = i;
             }
         }
-        if (!hasBeyedPlayer)
+        if (!hasFoundFreePlayer)
         {
-            for (int i = afterID + 1; i <= afterAfterID && !hasBeyedPlayer; i++)
+            for (int i = afterID + 1; i <= afterAfterID && !hasFoundFreePlayer; i++)
             {
                 hasFoundPlayer = false;
                 for (int j = 0; j < clubModeHasBuyedPlayersNumber; j++)
@@ -280,7 +280,7 @@ public class UI_LoginAward : MonoInstance<UI_LoginAward>,UIBase
                 }
                 if (!hasFoundPlayer)
                 {
-                    hasBeyedPlayer = true;
+                    hasFoundFreePlayer = true;
                     findId = i;
                 }
             }
