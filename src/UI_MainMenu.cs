@@ -457,7 +457,7 @@ public class UI_MainMenu : MonoInstance<UI_MainMenu>, UIBase
 
     public void ShowLimitedTimeBuy(bool show)
     {
-        uiMainMenuIJC.SetLimtiedTimeBuyEnable(show);
+        uiMainMenuIJC.SetLimitedTimeBuyEnable(show);
         if (show)
         {
             bt_LimitedBuy.isClick = false;

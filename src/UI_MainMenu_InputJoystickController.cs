@@ -7,14 +7,14 @@ public class UI_MainMenu_InputJoystickController : InputJoystickController
     {
         menu = _menu;
         CreateButtons(menu.bt_League, menu.bt_WorldCup, menu.bt_Friendiy, menu.bt_Rate, menu.bt_Options);
-        SetLimtiedTimeBuyEnable(limitedBuyEnable);
+        SetLimitedTimeBuyEnable(limitedBuyEnable);
     }
 
     /// <summary>
     /// The offer button is last in the list while enabled. The menu may call this before
     /// CreateButtonRelative, so the flag is kept for it.
     /// </summary>
-    public void SetLimtiedTimeBuyEnable(bool enable)
+    public void SetLimitedTimeBuyEnable(bool enable)
     {
         limitedBuyEnable = enable;
         if (buttons == null)
