@@ -1,4 +1,4 @@
-// Jobs 2 to 4: the daily login award, the limited-time offer and its purchase, from saved data.
+// The daily login award, the limited-time offer and its purchase, from saved data.
 using System;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 9-11: the pause, help and pre-match screens, driven as the match drives them.
+// The pause, help and pre-match screens, driven as the match drives them.
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;

@@ -1,5 +1,5 @@
 // The phone main menu: launch, League, World Cup, Friendly, More games, Rate, Options, the offer
-// button and Back (jobs 1, 5, 6, 7, 8).
+// button and Back.
 using System;
 using System.Linq;
 using UnityEngine;

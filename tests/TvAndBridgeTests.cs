@@ -1,4 +1,4 @@
-// Jobs 12 (TV remote) and 13 (Android bridge).
+// The TV remote and the Android bridge.
 using System;
 using UnityEngine;
 using Xunit;
